@@ -82,6 +82,25 @@ namespace Terminal
             // Line settings are re-read from the saved settings on every open.
             ApplyPortSettings();
             _port.Open();
+            // Mono's SerialPort never raises DataReceived, so there a thread waits for bytes and
+            // hands them to the same handler until the port closes.
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                new System.Threading.Thread(WaitForData) { IsBackground = true }.Start();
+            }
+        }
+        private void WaitForData()
+        {
+            try
+            {
+                while (_port.IsOpen)
+                {
+                    if (_port.BytesToRead > 0) DataReceived(_port, null);
+                    else System.Threading.Thread.Sleep(10);
+                }
+            }
+            // Closing the port while it is read ends the thread.
+            catch (System.Exception) { }
         }
         //Закрытие порта
         public void ClosePort()
