@@ -40,7 +40,7 @@ namespace Terminal
 			{
 				// When maximized, Top/Left/Width/Height are left untouched, so the last normal
 				// bounds are kept for the next start.
-				if (Form.ActiveForm.WindowState != FormWindowState.Maximized)
+				if (FormMain.Instance.WindowState != FormWindowState.Maximized)
 				{
 					cfg.setValue("root/Settings/Window/Top", FormMain.Instance.Top.ToString());
 					cfg.setValue("root/Settings/Window/Left", FormMain.Instance.Left.ToString());
