@@ -70,7 +70,7 @@ namespace Terminal.GUI
 
             paritycomboBox.Text = paritycomboBox.Items[2].ToString();
 
-            stopbitscomboBox.Text = stopbitscomboBox.Items[1].ToString();
+            stopbitscomboBox.Text = stopbitscomboBox.Items[0].ToString();
 
             DTR = true;
             RTS = true;
