@@ -354,6 +354,7 @@ namespace Terminal
                 // If this throws, none of the UI changes below run and PortInf.Connected stays
                 // false.
                 jsp = new jSerialPort(new System.IO.Ports.SerialPort(), this.portstoolStripComboBox.Text, new jSerialPort.SetCallback(this.TakeControl));
+                Program.PortInf.Name = this.portstoolStripComboBox.Text;
                 EnableDisabeCommandsButtons(true);
                 opentoolStripButton1.Text = Terminal.Properties.Resources.PortButtonNameClose;
                 opentoolStripButton1.Image = global::Terminal.Properties.Resources.close_button1;
