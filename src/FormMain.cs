@@ -778,7 +778,7 @@ namespace Terminal
             }
 
             // Control + F
-            if (e.Control && e.KeyValue == 70)
+            if (e.Control && e.KeyCode == Keys.F)
             {
                 if (findpanel.Visible)
                 {
@@ -981,7 +981,7 @@ namespace Terminal
             }
 
             // Control + Enter
-            if (e.Control && e.KeyValue == 13)
+            if (e.Control && e.KeyCode == Keys.Enter)
             {
                 // Ctrl+Enter searches backwards.
                 FindPrevTextInLogView();
