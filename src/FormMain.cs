@@ -893,7 +893,7 @@ namespace Terminal
                                 {
                                     dataGridView1.CurrentCell.Selected = false;
                                     dataGridView1.Rows[i].Cells["LogText"].Selected = true;
-                                    dataGridView1.CurrentCell = dataGridView1.SelectedCells[2];
+                                    dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells["LogText"];
                                     current_find_line = i;
                                     return true;
                                 }
@@ -923,7 +923,7 @@ namespace Terminal
                                 {
                                     dataGridView1.CurrentCell.Selected = false;
                                     dataGridView1.Rows[i].Cells["LogText"].Selected = true;
-                                    dataGridView1.CurrentCell = dataGridView1.SelectedCells[2];
+                                    dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells["LogText"];
                                     current_find_line = i;
                                     return true;
                                 }
@@ -1025,7 +1025,7 @@ namespace Terminal
                     {
                         dataGridView1.CurrentCell.Selected = false;
                         dataGridView1.Rows[dataGridView1.CurrentRow.Index - 1].Cells["LogText"].Selected = true;
-                        dataGridView1.CurrentCell = dataGridView1.SelectedCells[2];
+                        dataGridView1.CurrentCell = dataGridView1.Rows[dataGridView1.CurrentRow.Index - 1].Cells["LogText"];
                     }
                     ShowDetailsWindow();
                 }
