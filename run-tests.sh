@@ -4,4 +4,4 @@
 set -e
 cd "$(dirname "$0")"
 . stubs/setup.sh
-xvfb-run -a -s "-screen 0 1024x768x24" bash -c 'icewm >/dev/null 2>&1 & sleep 1; dotnet test tests --logger "console;verbosity=normal"'
+xvfb-run -a -s "-screen 0 1024x768x24" bash -c 'icewm >/dev/null 2>&1 & sleep 1; dotnet test tests --logger "console;verbosity=normal" "$@"' run-tests "$@"

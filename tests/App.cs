@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -100,12 +101,14 @@ namespace Terminal.Tests
 
         public T Get<T>(string field)
         {
-            return (T)typeof(FormMain).GetField(field, Any).GetValue(Form);
+            return Get<T>(Form, field);
         }
 
         public static T Get<T>(object owner, string field)
         {
-            return (T)owner.GetType().GetField(field, Any).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(field, Any) == null) type = type.BaseType;
+            return (T)type.GetField(field, Any).GetValue(owner);
         }
 
         public object Call(string method, params object[] args)
@@ -145,6 +148,12 @@ namespace Terminal.Tests
             return Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value.ToString()).ToList();
         }
 
+        /// <summary>Answers the next FormCMD (New or Edit) with this text and OK.</summary>
+        public void AnswerCommand(string text)
+        {
+            Answer(f => { ((GUI.FormCMD)f).CMDtextBox.Text = text; Call(f, "okbutton_Click", f, EventArgs.Empty); });
+        }
+
         /// <summary>Opens the device stand-in through the port box and the Open button.</summary>
         public void Open()
         {
@@ -179,6 +188,10 @@ namespace Terminal.Tests
             if (!Form.IsDisposed) Form.Close();
             Pump();
             timer.Stop();
+            // The dialogs FormMain keeps are disposed here too: left to the finalizer, Mono
+            // destroys their windows at exit and waits forever for the gone UI thread.
+            foreach (FieldInfo f in typeof(FormMain).GetFields(Any).Where(f => typeof(Component).IsAssignableFrom(f.FieldType)))
+                ((Component)f.GetValue(Form))?.Dispose();
             Form.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
         }

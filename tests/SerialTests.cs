@@ -34,7 +34,7 @@ namespace Terminal.Tests
                 using (App app = new App())
                 {
                     ToolStrip commands = app.Form.commandstoolStrip;
-                    app.Answer(f => { ((GUI.FormCMD)f).CMDtextBox.Text = "ATI"; App.Call(f, "okbutton_Click", f, EventArgs.Empty); });
+                    app.AnswerCommand("ATI");
                     app.Click("newtoolStripButton");
                     Assert.False(commands.Items[2].Enabled);
 
@@ -43,6 +43,7 @@ namespace Terminal.Tests
                     Assert.True(commands.Items[2].Enabled);
                     Assert.True(app.Get<Button>("sendbutton").Enabled);
                     Assert.False(app.Get<ToolStripComboBox>("portstoolStripComboBox").Enabled);
+                    Assert.Equal(App.Device, Program.PortInf.Name);
 
                     app.Key("FormMain_KeyUp", Keys.F6);
                     Assert.False(Program.PortInf.Connected);

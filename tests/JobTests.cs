@@ -1,0 +1,455 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Terminal.Tests
+{
+    /// <summary>Jobs 1, 2, 8-13, 15, 16, 18 and 21, through FormMain and the forms it creates.</summary>
+    public class JobTests
+    {
+        static string[] Commands(App app)
+        {
+            return app.Form.commandstoolStrip.Items.Cast<ToolStripItem>().Skip(2).Select(i => i.Text).ToArray();
+        }
+
+        static void AddRows(App app, params string[] rows)
+        {
+            foreach (string row in rows) app.Call("StrToLogView", row);
+        }
+
+        [Fact]
+        public void SettingsAndCommandsSavedOnExitAreRestoredOnTheNextStart()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    app.Form.Size = new Size(700, 520);
+                    app.Click("logToolStripMenuItem");
+                    app.Click("statusbarToolStripMenuItem");
+                    app.Click("showHeadersToolStripMenuItem");
+                    app.Click("iconsToolStripMenuItem");
+                    Program.PortInf.BitsPerSecond = 19200;
+                    Program.PortInf.DataBits = 7;
+                    Program.PortInf.Parity = Parity.Even;
+                    Program.PortInf.StopBits = StopBits.Two;
+                    Program.PortInf.var_DTR = false;
+                    GUI.FormLogViewSettings.Instance.eolcomboBox.Text = "<LF>";
+                    GUI.FormLogViewSettings.Instance.numericUpDown1.Value = 50;
+                    GUI.FormProgramSettings.Instance.minimizetosystraycheckBox.Checked = true;
+                    app.AnswerCommand("AT");
+                    app.Click("newtoolStripButton");
+                    app.AnswerCommand("ATI");
+                    app.Click("toolStripMenuItem7");
+                    app.Form.Close();
+                    Assert.Empty(app.Boxes);
+                }
+                Program.PortInf.BitsPerSecond = 9600;
+                Program.PortInf.DataBits = 8;
+                Program.PortInf.Parity = Parity.None;
+                Program.PortInf.StopBits = StopBits.One;
+                Program.PortInf.var_DTR = true;
+                using (App app = new App(fresh: false))
+                {
+                    Assert.Equal(new Size(700, 520), app.Form.Size);
+                    Assert.False(app.Get<ToolStrip>("logtoolStrip").Visible);
+                    Assert.True(app.Get<ToolStrip>("comporttoolStrip").Visible);
+                    Assert.False(app.Get<StatusStrip>("statusBarStrip").Visible);
+                    Assert.True(app.Grid.ColumnHeadersVisible);
+                    Assert.True(app.Grid.Columns[0].Visible);
+                    Assert.Equal(App.Device == "" ? "" : ", 19200, 7, Even, 2", app.Get<ToolStripStatusLabel>("toolStripStatusLabelcomsettings").Text.Substring(app.Get<ToolStripComboBox>("portstoolStripComboBox").Text.Length));
+                    Assert.False(Program.PortInf.var_DTR);
+                    Assert.Equal("\n", app.Form.EOL);
+                    Assert.Equal(50, GUI.FormLogViewSettings.Instance.numericUpDown1.Value);
+                    Assert.True(GUI.FormProgramSettings.Instance.minimizetosystraycheckBox.Checked);
+                    Assert.Equal(new[] { "AT", "ATI" }, Commands(app));
+                    Assert.False(app.Form.commandstoolStrip.Items[2].Enabled);
+                    Assert.Empty(app.Boxes);
+                }
+            });
+        }
+
+        [Fact]
+        public void CommandButtonsAreEditedMovedDeletedAndSendTheirText()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    ToolStrip strip = app.Form.commandstoolStrip;
+                    foreach (string c in new[] { "A", "B", "C" })
+                    {
+                        app.AnswerCommand(c);
+                        app.Click("newtoolStripButton");
+                    }
+                    app.Open();
+                    Action<int> pick = i => app.Form.OnMouseUp(strip.Items[i], null);
+
+                    pick(3);
+                    app.AnswerCommand("B2");
+                    app.Click("edittoolStripMenuItem");
+                    Assert.Equal(new[] { "A", "B2", "C" }, Commands(app));
+
+                    app.Click("moveUpToolStripMenuItem");
+                    Assert.Equal(new[] { "B2", "A", "C" }, Commands(app));
+                    app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
+                    Assert.False(app.Get<ToolStripMenuItem>("moveUpToolStripMenuItem").Enabled);
+                    Assert.True(app.Get<ToolStripMenuItem>("moveDownToolStripMenuItem").Enabled);
+                    app.Click("moveDownToolStripMenuItem");
+                    Assert.Equal(new[] { "A", "B2", "C" }, Commands(app));
+
+                    pick(4);
+                    app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
+                    Assert.False(app.Get<ToolStripMenuItem>("moveDownToolStripMenuItem").Enabled);
+                    app.Click("deleteCommandToolStripMenuItem");
+                    Assert.Equal(new[] { "A", "B2" }, Commands(app));
+
+                    app.Call("commandstoolStrip_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items[2]));
+                    app.Pump(() => app.Rows().Count == 2);
+                    Assert.Equal(new[] { "A", "A" }, app.Rows());
+
+                    app.Click("deleteToolStripMenuItem");
+                    Assert.Empty(Commands(app));
+                    Assert.Equal(2, strip.Items.Count);
+                    Assert.Empty(app.Boxes);
+                }
+            });
+        }
+
+        [Fact]
+        public void CommandSlotsEndAtTheFirstEmptyOneAndOldSlotsAreCleared()
+        {
+            App.Run(() =>
+            {
+                File.WriteAllText(App.SettingsFile, "<root />");
+                File.WriteAllText(App.CommandsFile, "<root><commands><command1 value=\"A\" /><command2 value=\"B\" />"
+                    + "<command3 value=\"\" /><command4 value=\"D\" /></commands></root>");
+                using (App app = new App(fresh: false))
+                {
+                    Assert.Equal(new[] { "A", "B" }, Commands(app));
+                    app.Form.commandstoolStrip.Items.RemoveAt(3);
+                    app.Form.Close();
+                }
+                string saved = File.ReadAllText(App.CommandsFile);
+                Assert.Contains("<command1 value=\"A\" />", saved);
+                Assert.Contains("<command2 value=\"\" />", saved);
+                Assert.Contains("<command4 value=\"\" />", saved);
+            });
+        }
+
+        [Fact]
+        public void LogViewClearAutoScrollHeadersAndColumns()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    AddRows(app, "one", "two");
+                    app.Click("toolStripButton1");
+                    Assert.Empty(app.Rows());
+                    AddRows(app, "three");
+                    app.Click("toolStripMenuItem2");
+                    Assert.Empty(app.Rows());
+
+                    app.Click("toolStripButton2");
+                    Assert.False(app.Get<ToolStripMenuItem>("autoScrollToolStripMenuItem").Checked);
+                    app.Click("autoScrollToolStripMenuItem");
+                    Assert.True(app.Get<ToolStripButton>("toolStripButton2").Checked);
+
+                    app.Click("showHeadersToolStripMenuItem");
+                    Assert.True(app.Grid.ColumnHeadersVisible);
+                    app.Click("iconsToolStripMenuItem");
+                    app.Click("timeStampToolStripMenuItem");
+                    app.Click("textToolStripMenuItem");
+                    Assert.Equal(new[] { true, false, false }, app.Grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Visible));
+                }
+            });
+        }
+
+        [Fact]
+        public void FindSearchesAsYouTypeTurnsRedOnAMissAndEscapeCloses()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    AddRows(app, "alpha", "beta", "Alpha");
+                    TextBox box = app.Get<TextBox>("findtextBox");
+                    app.Key("FormMain_KeyDown", Keys.Control | Keys.F);
+                    Assert.True(app.Get<Panel>("findpanel").Visible);
+
+                    box.Text = "zzz";
+                    app.Key("findtextBox_KeyUp", Keys.Z);
+                    Assert.Equal(Color.Red, box.BackColor);
+                    box.Text = "alp";
+                    app.Key("findtextBox_KeyUp", Keys.P);
+                    Assert.Equal(SystemColors.Window, box.BackColor);
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
+
+                    app.Get<Button>("nextbutton").PerformClick();
+                    Assert.Equal(2, app.Grid.CurrentRow.Index);
+                    app.Key("findtextBox_KeyDown", Keys.Control | Keys.Enter);
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
+
+                    app.Get<CheckBox>("matchcasecheckBox").Checked = true;
+                    box.Text = "Alp";
+                    app.Key("findtextBox_KeyUp", Keys.P);
+                    Assert.Equal(2, app.Grid.CurrentRow.Index);
+
+                    box.Text = "";
+                    Assert.False(app.Get<Button>("nextbutton").Enabled);
+                    Assert.False(app.Get<Button>("previousbutton").Enabled);
+                    app.Key("findtextBox_KeyDown", Keys.Escape);
+                    Assert.False(app.Get<Panel>("findpanel").Visible);
+                    Assert.Empty(app.Boxes);
+                }
+            });
+        }
+
+        [Fact]
+        public void FindNextAndPreviousStartAtEitherEndAndStartOverAfterAMiss()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    AddRows(app, "x1", "y", "x2");
+                    app.Click("findToolStripMenuItem");
+                    app.Get<TextBox>("findtextBox").Text = "x";
+                    app.Get<Button>("previousbutton").PerformClick();
+                    Assert.Equal(2, app.Grid.CurrentRow.Index);
+                    app.Get<Button>("previousbutton").PerformClick();
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
+                    app.Get<Button>("previousbutton").PerformClick();
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
+                    app.Get<Button>("nextbutton").PerformClick();
+                    Assert.Equal(2, app.Grid.CurrentRow.Index);
+
+                    app.Get<TextBox>("findtextBox").Text = "X";
+                    app.Get<CheckBox>("matchcasecheckBox").Checked = true;
+                    app.Get<Button>("nextbutton").PerformClick();
+                    Assert.Equal(new[] { "The following specified text not found: \"X\"" }, app.Boxes);
+                    app.Get<CheckBox>("matchcasecheckBox").Checked = false;
+                    app.Get<Button>("nextbutton").PerformClick();
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
+                }
+            });
+        }
+
+        [Fact]
+        public void DoubleClickAndEnterShowTheWholeTextOfARow()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    string shown = null;
+                    Action<Form> read = f => { shown = ((GUI.FormView)f).textBox1.Text; f.Close(); };
+                    AddRows(app, "first", "second row, all of it", "third");
+                    app.Grid.CurrentCell = app.Grid.Rows[1].Cells[2];
+                    app.Answer(read);
+                    app.Call("dataGridView1_MouseDoubleClick", app.Grid, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                    Assert.Equal("second row, all of it", shown);
+
+                    app.Grid.CurrentCell = app.Grid.Rows[2].Cells[2];
+                    app.Answer(read);
+                    app.Call("dataGridView1_KeyPress", app.Grid, new KeyPressEventArgs('\r'));
+                    Assert.Equal("third", shown);
+                    Assert.Empty(app.Boxes);
+                }
+            });
+        }
+
+        [Fact]
+        public void LoggingWritesEachNewRowWithItsVisibleColumnsUntilStopped()
+        {
+            App.Run(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "terminal-" + Guid.NewGuid() + ".log");
+                using (App app = new App())
+                {
+                    app.Answer(f =>
+                    {
+                        SaveFileDialog dialog = app.Get<SaveFileDialog>("logDialogSave");
+                        App.Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+                        App.Get<Button>(dialog, "openSaveButton").PerformClick();
+                    });
+                    app.Click("startLoggingToolStripMenuItem");
+                    Assert.Equal("Stop logging", app.Get<ToolStripMenuItem>("startLoggingToolStripMenuItem").Text);
+                    app.Click("timeStampToolStripMenuItem");
+                    AddRows(app, "one", "two");
+                    app.Click("startLoggingToolStripMenuItem");
+                    AddRows(app, "three");
+                    Assert.Equal("Start logging", app.Get<ToolStripMenuItem>("startLoggingToolStripMenuItem").Text);
+                    Assert.Empty(app.Boxes);
+                }
+                Assert.Equal(new[] { "one\t", "two\t" }, File.ReadAllLines(file));
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void PortSettingsDialogShowsAppliesAndRestoresDefaults()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    app.Open();
+                    string[] shown = null;
+                    app.Answer(f =>
+                    {
+                        GUI.FormSerialPortSettings d = (GUI.FormSerialPortSettings)f;
+                        shown = new[] { d.bitpersecondcomboBox.Text, d.databitscomboBox.Text, d.paritycomboBox.Text, d.stopbitscomboBox.Text };
+                        d.bitpersecondcomboBox.Text = "19200";
+                        d.stopbitscomboBox.Text = "2";
+                        App.Call(d, "pictureBoxDTR_Click", d, EventArgs.Empty);
+                        App.Call(d, "cancelbutton_Click", d, EventArgs.Empty);
+                    });
+                    app.Click("comportsettingsToolStripMenuItem");
+                    Assert.Equal(new[] { "9600", "8", "None", "1" }, shown);
+                    Assert.Equal(App.Device + ", 19200, 8, None, 2", app.Get<ToolStripStatusLabel>("toolStripStatusLabelcomsettings").Text);
+                    SerialPort port = app.Get<jSerialPort>("jsp")._port;
+                    Assert.Equal(19200, port.BaudRate);
+                    Assert.Equal(StopBits.Two, port.StopBits);
+                    Assert.False(port.DtrEnable);
+
+                    app.Answer(f =>
+                    {
+                        App.Call(f, "defaultslinkLabel_LinkClicked", f, null);
+                        App.Call(f, "cancelbutton_Click", f, EventArgs.Empty);
+                    });
+                    app.Click("comportsettingsToolStripMenuItem");
+                    Assert.Equal(App.Device + ", 9600, 8, None, 1", app.Get<ToolStripStatusLabel>("toolStripStatusLabelcomsettings").Text);
+                    Assert.True(Program.PortInf.var_DTR && Program.PortInf.var_RTS);
+                    Assert.Equal(StopBits.One, port.StopBits);
+                    Assert.Empty(app.Boxes);
+                }
+            });
+        }
+
+        [Fact]
+        public void PortSettingsDialogMapsEveryParityAndStopBitsBothWays()
+        {
+            App.Run(() =>
+            {
+                using (GUI.FormSerialPortSettings d = new GUI.FormSerialPortSettings())
+                {
+                    string[] parities = { "Even", "Mark", "None", "Odd", "Space" };
+                    string[] stopBits = { "1", "1.5", "2" };
+                    foreach (Parity p in new[] { Parity.Even, Parity.Mark, Parity.None, Parity.Odd, Parity.Space })
+                    {
+                        Program.PortInf.Parity = p;
+                        App.Call(d, "FormSerialPort_Shown", d, EventArgs.Empty);
+                        Assert.Equal(p.ToString(), d.paritycomboBox.Text);
+                        Program.PortInf.Parity = Parity.None;
+                        App.Call(d, "ApplySettings");
+                        Assert.Equal(p, Program.PortInf.Parity);
+                    }
+                    StopBits[] values = { StopBits.One, StopBits.OnePointFive, StopBits.Two };
+                    for (int i = 0; i < values.Length; i++)
+                    {
+                        Program.PortInf.StopBits = values[i];
+                        App.Call(d, "FormSerialPort_Shown", d, EventArgs.Empty);
+                        Assert.Equal(stopBits[i], d.stopbitscomboBox.Text);
+                        Program.PortInf.StopBits = StopBits.None;
+                        App.Call(d, "ApplySettings");
+                        Assert.Equal(values[i], Program.PortInf.StopBits);
+                    }
+                    Assert.Equal(parities, d.paritycomboBox.Items.Cast<string>());
+                    Program.PortInf.Parity = Parity.None;
+                    Program.PortInf.StopBits = StopBits.One;
+                }
+            });
+        }
+
+        [Fact]
+        public void ToolbarsShowAndHideAndAltShowsAHiddenMenu()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    // Not all four at once: Mono's ToolStripPanel layout never ends then (README).
+                    foreach (string item in new[] { "comportToolStripMenuItem1", "logToolStripMenuItem", "mainMenuToolStripMenuItem" })
+                        app.Click(item);
+                    Assert.False(app.Get<ToolStrip>("comporttoolStrip").Visible);
+                    Assert.False(app.Get<ToolStrip>("logtoolStrip").Visible);
+                    Assert.False(app.Get<MenuStrip>("menuStrip").Visible);
+                    app.Key("FormMain_KeyDown", Keys.Menu | Keys.Alt);
+                    Assert.True(app.Get<MenuStrip>("menuStrip").Visible);
+                    app.Click("commandsToolStripMenuItem1");
+                    Assert.False(app.Form.commandstoolStrip.Visible);
+                    app.Click("comportToolStripMenuItem1");
+                    Assert.True(app.Get<ToolStrip>("comporttoolStrip").Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void LogViewSettingsApplyEolAndMaxLinesWhenClosed()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    Assert.Equal("\r", app.Form.EOL);
+                    app.Answer(f =>
+                    {
+                        GUI.FormLogViewSettings d = (GUI.FormLogViewSettings)f;
+                        d.eolcomboBox.Text = "<LF>";
+                        d.numericUpDown1.Value = 2;
+                        f.Close();
+                    });
+                    app.Click("logViewSettingsToolStripMenuItem");
+                    Assert.Equal("\n", app.Form.EOL);
+                    app.Call("PortAnswerToLogView", "1\n2\n3\n");
+                    Assert.Equal(new[] { "2", "3" }, app.Rows());
+                }
+            });
+        }
+
+        [Fact]
+        public void AboutShowsProductDescriptionAndVersion()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    string[] shown = null;
+                    app.Answer(f =>
+                    {
+                        GUI.FormAbout d = (GUI.FormAbout)f;
+                        shown = new[] { d.productlabel.Text, d.Desclabel.Text, d.verlabel.Text };
+                        f.Close();
+                    });
+                    app.Click("aboutToolStripMenuItem1");
+                    Assert.Equal(new[] { "Terminal", "Serial port terminal", "1.0.0.0" }, shown);
+                }
+            });
+        }
+
+        [Fact]
+        public void DebugLogWindowShowsEachPortAnswer()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App(debug: true))
+                {
+                    GUI.FormLoger loger = app.Get<GUI.FormLoger>("f_loger");
+                    Assert.True(loger.Visible);
+                    app.Open();
+                    app.Send("AT");
+                    ListBox lines = App.Get<ListBox>(loger, "loglistBox");
+                    app.Pump(() => lines.Items.Count > 0);
+                    Assert.Equal("Port:  AT\r", lines.Items[0]);
+                }
+            });
+        }
+    }
+}
