@@ -6,20 +6,31 @@ namespace Terminal.Tests
     /// <summary>The rules of Config that settings.xml and commands.xml rest on.</summary>
     public class ConfigTests
     {
-        [Fact]
-        public void SetValueCreatesThePathAndSaveKeepsIt()
+        static string NewFile()
         {
             string file = Path.GetTempFileName();
             Config.createDoc(file);
+            return file;
+        }
+
+        static Config Open(string file)
+        {
             Config cfg = new Config();
             cfg.openXmlFile(file, false);
+            return cfg;
+        }
+
+        [Fact]
+        public void SetValueCreatesThePathAndSaveKeepsIt()
+        {
+            string file = NewFile();
+            Config cfg = Open(file);
             Assert.True(cfg.setValue("root/A//B/C", "x"));
             Assert.True(cfg.setValue("root/A/B/D", "y"));
             Assert.False(cfg.setValue("noslash", "x"));
             cfg.save();
 
-            Config again = new Config();
-            again.openXmlFile(file, false);
+            Config again = Open(file);
             Assert.Equal("x", again.getString("root/A/B/C"));
             Assert.Equal("y", again.getString("root/A/B/D"));
             Assert.Throws<Config.EntryNotFoundException>(() => again.getString("root/A/B/E"));
@@ -30,10 +41,8 @@ namespace Terminal.Tests
         [Fact]
         public void DefaultingGettersWriteTheirDefaultForMissingAndBadValues()
         {
-            string file = Path.GetTempFileName();
-            Config.createDoc(file);
-            Config cfg = new Config();
-            cfg.openXmlFile(file, false);
+            string file = NewFile();
+            Config cfg = Open(file);
             Assert.Equal(5, cfg.getInt("root/N", 5));
             Assert.Equal("5", cfg.getString("root/N"));
             cfg.setValue("root/N", "five");
@@ -47,10 +56,8 @@ namespace Terminal.Tests
         [Fact]
         public void BoolAcceptsItsWordsAndAnInvalidOneTakesTheDefault()
         {
-            string file = Path.GetTempFileName();
-            Config.createDoc(file);
-            Config cfg = new Config();
-            cfg.openXmlFile(file, false);
+            string file = NewFile();
+            Config cfg = Open(file);
             foreach (string word in new[] { "1", "true", "YES", "True" })
             {
                 cfg.setValue("root/B", word);
