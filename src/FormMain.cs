@@ -1129,6 +1129,7 @@ namespace Terminal
                 else if (FormWindowState.Normal == this.WindowState)
                 {
                     SystrayIcon.Visible = false;
+                    Show();
                 }
             }
         }
@@ -1141,7 +1142,9 @@ namespace Terminal
         private void showHideWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SystrayIcon.Visible = false;
-            Show();
+            // Restored first, and Resize shows it once it is Normal: under Mono a form hidden while
+            // minimized is shown minimized, and Resize would hide it again at once.
+            WindowState = FormWindowState.Normal;
             // The window is found by its caption, so this.Text must still match when this runs.
             ShowToFront(this.Text); 
             StartPosition = FormStartPosition.Manual;

@@ -152,7 +152,7 @@ namespace Terminal.Tests
         }
 
         [Fact]
-        public void MinimizeToTrayHidesTheWindowBehindTheIconAndTrayExitCloses()
+        public void MinimizeToTrayHidesTheWindowAndTheTrayBringsItBackAndExits()
         {
             App.Run(() =>
             {
@@ -172,10 +172,11 @@ namespace Terminal.Tests
                     Assert.False(app.Form.Visible);
                     Assert.True(tray.Visible);
 
-                    // Show/Hide shows the window and calls user32 (the stand-in). Under Mono the form is still
-                    // minimized when shown, so Resize hides it again: see the README.
                     app.Click("showHideWindowToolStripMenuItem");
-                    Assert.Empty(app.Boxes);
+                    app.Pump(() => app.Form.Visible);
+                    Assert.True(app.Form.Visible);
+                    Assert.Equal(FormWindowState.Normal, app.Form.WindowState);
+                    Assert.False(tray.Visible);
 
                     app.Click("exitToolStripMenuItem");
                     Assert.True(app.Form.IsDisposed);
