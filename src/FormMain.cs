@@ -693,6 +693,9 @@ namespace Terminal
             comporttoolStrip.Left = 1;
             logtoolStrip.Top  = 24;
             logtoolStrip.Left = 295;
+            commandstoolStrip.Size = commandstoolStrip.GetPreferredSize(Size.Empty);
+            // Mono sizes the top panel by flowing its visible strips, not by its rows of strips.
+            toolStripContainer1.TopToolStripPanel.AutoSize = (System.Type.GetType("Mono.Runtime") == null);
             cmdComboBox.Focus();
         }
 
@@ -1793,6 +1796,8 @@ namespace Terminal
             // tableLayoutPanel1
             // 
             resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 81F));
             this.tableLayoutPanel1.Controls.Add(this.cmdComboBox, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.sendbutton, 1, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";

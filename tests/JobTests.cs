@@ -22,6 +22,22 @@ namespace Terminal.Tests
             foreach (string row in rows) app.Call("StrToLogView", row);
         }
 
+        /// <summary>
+        /// Each shown strip lies inside its panel and over no other shown strip; the main menu is
+        /// the top row and the COM port and Log toolbars the second, where FormMain_Shown puts them.
+        /// </summary>
+        static void AssertStripsOnScreen(App app)
+        {
+            ToolStrip[] shown = new[] { "menuStrip", "comporttoolStrip", "logtoolStrip", "commandstoolStrip" }
+                .Select(n => app.Get<ToolStrip>(n)).Where(s => s.Visible).ToArray();
+            foreach (ToolStrip s in shown)
+            {
+                Assert.True(s.Top >= 0 && s.Bottom <= s.Parent.Height && s.Left >= 0, s.Name + " " + s.Bounds + " in " + s.Parent.Size);
+                if (s != app.Form.commandstoolStrip) Assert.Equal(s is MenuStrip ? 0 : 24, s.Top);
+                Assert.DoesNotContain(shown, o => o != s && o.Parent == s.Parent && o.Bounds.IntersectsWith(s.Bounds));
+            }
+        }
+
         [Fact]
         public void SettingsAndCommandsSavedOnExitAreRestoredOnTheNextStart()
         {
@@ -82,26 +98,33 @@ namespace Terminal.Tests
                 using (App app = new App())
                 {
                     ToolStrip strip = app.Form.commandstoolStrip;
-                    foreach (string c in new[] { "A", "B", "C" })
+                    foreach (string c in new[] { "A", "B", "AT+CSQ;+CREG?;+COPS?" })
                     {
                         app.AnswerCommand(c);
                         app.Click("newtoolStripButton");
                     }
+                    Func<ToolStripItemPlacement[]> placements = () => strip.Items.Cast<ToolStripItem>().Select(i => i.Placement).Distinct().ToArray();
+                    Assert.Equal(new[] { ToolStripItemPlacement.Main }, placements());
                     app.Open();
+                    app.Click("opentoolStripButton1");
+                    app.Click("opentoolStripButton1");
+                    Assert.Equal(new[] { ToolStripItemPlacement.Main }, placements());
+                    AssertStripsOnScreen(app);
+                    Assert.True(app.Get<Button>("sendbutton").Right <= app.Get<Panel>("panelBottom").Width);
                     Action<int> pick = i => app.Form.OnMouseUp(strip.Items[i], null);
 
                     pick(3);
                     app.AnswerCommand("B2");
                     app.Click("edittoolStripMenuItem");
-                    Assert.Equal(new[] { "A", "B2", "C" }, Commands(app));
+                    Assert.Equal(new[] { "A", "B2", "AT+CSQ;+CREG?;+COPS?" }, Commands(app));
 
                     app.Click("moveUpToolStripMenuItem");
-                    Assert.Equal(new[] { "B2", "A", "C" }, Commands(app));
+                    Assert.Equal(new[] { "B2", "A", "AT+CSQ;+CREG?;+COPS?" }, Commands(app));
                     app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
                     Assert.False(app.Get<ToolStripMenuItem>("moveUpToolStripMenuItem").Enabled);
                     Assert.True(app.Get<ToolStripMenuItem>("moveDownToolStripMenuItem").Enabled);
                     app.Click("moveDownToolStripMenuItem");
-                    Assert.Equal(new[] { "A", "B2", "C" }, Commands(app));
+                    Assert.Equal(new[] { "A", "B2", "AT+CSQ;+CREG?;+COPS?" }, Commands(app));
 
                     pick(4);
                     app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
@@ -132,6 +155,7 @@ namespace Terminal.Tests
                 using (App app = new App(fresh: false))
                 {
                     Assert.Equal(new[] { "A", "B" }, Commands(app));
+                    Assert.All(app.Form.commandstoolStrip.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
                     app.Form.commandstoolStrip.Items.RemoveAt(3);
                     app.Form.Close();
                 }
@@ -375,7 +399,14 @@ namespace Terminal.Tests
             {
                 using (App app = new App())
                 {
-                    // Not all four at once: Mono's ToolStripPanel layout never ends then (README).
+                    foreach (string item in new[] { "comportToolStripMenuItem1", "logToolStripMenuItem", "mainMenuToolStripMenuItem", "commandsToolStripMenuItem1" })
+                    {
+                        app.Click(item);
+                        Assert.Equal(3, new[] { "menuStrip", "comporttoolStrip", "logtoolStrip", "commandstoolStrip" }.Count(n => app.Get<ToolStrip>(n).Visible));
+                        AssertStripsOnScreen(app);
+                        app.Click(item);
+                    }
+                    app.Form.Size = new Size(1000, 600);
                     foreach (string item in new[] { "comportToolStripMenuItem1", "logToolStripMenuItem", "mainMenuToolStripMenuItem" })
                         app.Click(item);
                     Assert.False(app.Get<ToolStrip>("comporttoolStrip").Visible);
@@ -387,6 +418,7 @@ namespace Terminal.Tests
                     Assert.False(app.Form.commandstoolStrip.Visible);
                     app.Click("comportToolStripMenuItem1");
                     Assert.True(app.Get<ToolStrip>("comporttoolStrip").Visible);
+                    AssertStripsOnScreen(app);
                 }
             });
         }

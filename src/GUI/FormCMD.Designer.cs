@@ -41,6 +41,8 @@ namespace Terminal.GUI
                 {
                     FormMain.Instance.commandstoolStrip.Items[cmd_id].Text = CMDtextBox.Text;
                 }
+                // Mono's ToolStripPanel keeps a strip at the size it had when first laid out.
+                FormMain.Instance.commandstoolStrip.Size = FormMain.Instance.commandstoolStrip.GetPreferredSize(System.Drawing.Size.Empty);
             }
         }        
 
