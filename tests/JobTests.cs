@@ -145,6 +145,39 @@ namespace Terminal.Tests
         }
 
         [Fact]
+        public void ANewCommandAfterADeleteGetsANameOfItsOwn()
+        {
+            App.Run(() =>
+            {
+                using (App app = new App())
+                {
+                    ToolStrip strip = app.Form.commandstoolStrip;
+                    foreach (string c in new[] { "cmdA", "cmdB", "cmdC" })
+                    {
+                        app.AnswerCommand(c);
+                        app.Click("newtoolStripButton");
+                    }
+                    app.Open();
+                    app.Form.OnMouseUp(strip.Items[2], null);
+                    app.Click("deleteCommandToolStripMenuItem");
+                    app.AnswerCommand("cmdD");
+                    app.Click("newtoolStripButton");
+
+                    app.Form.OnMouseUp(strip.Items[3], null);
+                    app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
+                    Assert.True(app.Get<ToolStripMenuItem>("moveUpToolStripMenuItem").Enabled);
+                    Assert.True(app.Get<ToolStripMenuItem>("moveDownToolStripMenuItem").Enabled);
+                    string shown = null;
+                    app.Answer(f => { shown = ((GUI.FormCMD)f).CMDtextBox.Text; f.Close(); });
+                    app.Click("edittoolStripMenuItem");
+                    Assert.Equal("cmdC", shown);
+                    app.Click("deleteCommandToolStripMenuItem");
+                    Assert.Equal(new[] { "cmdB", "cmdD" }, Commands(app));
+                }
+            });
+        }
+
+        [Fact]
         public void CommandSlotsEndAtTheFirstEmptyOneAndOldSlotsAreCleared()
         {
             App.Run(() =>

@@ -32,6 +32,9 @@ namespace Terminal.GUI
                     ToolStripButton command = new ToolStripButton(CMDtextBox.Text);
                     command.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     command.Name = "command_" + FormMain.Instance.commandstoolStrip.Items.Count.ToString();
+                    // The context menu finds a button by its name, so a name still in use is skipped.
+                    for (int n = FormMain.Instance.commandstoolStrip.Items.Count + 1; FormMain.Instance.commandstoolStrip.Items.ContainsKey(command.Name); n++)
+                        command.Name = "command_" + n.ToString();
                     if(!Program.PortInf.Connected) command.Enabled = false;
                     command.MouseUp += new MouseEventHandler(FormMain.Instance.OnMouseUp);
                     command.MouseDown += new MouseEventHandler(FormMain.Instance.OnMouseUp);
