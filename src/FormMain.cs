@@ -74,6 +74,13 @@ namespace Terminal
         /// 0 and Prev starts at the last row.
         /// </summary>
         private int current_find_line = -1;
+        /// <summary>
+        /// Set by FormMain_KeyDown before the focused control sees the key: the row that was
+        /// current when Enter went down (the grid then moves on), and whether the last key went
+        /// down with Ctrl.
+        /// </summary>
+        private int enter_key_row = -1;
+        private bool key_down_with_ctrl = false;
         public bool debug = false;
         private bool logging_to_file = false;
 
@@ -764,6 +771,12 @@ namespace Terminal
 
         private void FormMain_KeyDown(object sender, KeyEventArgs e)
         {
+            key_down_with_ctrl = e.Control;
+            if (e.KeyCode == Keys.Enter && dataGridView1.CurrentRow != null)
+            {
+                enter_key_row = dataGridView1.CurrentRow.Index;
+            }
+
             if (e.Alt)
             {
                 // Alt toggles the menu only while the user has hidden it in the View menu.
@@ -992,12 +1005,13 @@ namespace Terminal
         }
 
         /// <summary>
-        /// Searches forward on every key release and turns the box red when nothing matches. An
+        /// Searches forward on every key release but those of a key pressed with Ctrl (Ctrl+Enter,
+        /// Ctrl+F), whichever is released first, and turns the box red when nothing matches. An
         /// empty box gets its normal colour back.
         /// </summary>
         private void findtextBox_KeyUp(object sender, KeyEventArgs e)
         {
-            if (!string.IsNullOrEmpty(findtextBox.Text))
+            if (!string.IsNullOrEmpty(findtextBox.Text) && !key_down_with_ctrl)
             {
                 if (FindTextinLogView(findtextBox.Text, "Next"))
                 {
@@ -1022,9 +1036,9 @@ namespace Terminal
                 if (dataGridView1.CurrentRow != null)
                 {
                     // By the time KeyPress runs, the grid's own Enter handling has already moved
-                    // the current row down. This steps back to the row the user was on. On the
-                    // first and last rows it does not step back.
-                    if (dataGridView1.CurrentRow.Index > 0 && dataGridView1.CurrentRow.Index != (dataGridView1.Rows.Count - 1))
+                    // the current row down, except on the last row. This steps back to the row the
+                    // user was on, which FormMain_KeyDown recorded.
+                    if (dataGridView1.CurrentRow.Index > 0 && dataGridView1.CurrentRow.Index != enter_key_row)
                     {
                         dataGridView1.CurrentCell.Selected = false;
                         dataGridView1.Rows[dataGridView1.CurrentRow.Index - 1].Cells["LogText"].Selected = true;

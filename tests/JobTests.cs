@@ -237,25 +237,39 @@ namespace Terminal.Tests
                 {
                     AddRows(app, "alpha", "beta", "Alpha");
                     TextBox box = app.Get<TextBox>("findtextBox");
+                    // A key as the window gets it: the form's key preview, then the find box.
+                    Action<Keys, Keys[]> press = (down, ups) =>
+                    {
+                        app.Key("FormMain_KeyDown", down);
+                        app.Key("findtextBox_KeyDown", down);
+                        foreach (Keys up in ups) app.Key("findtextBox_KeyUp", up);
+                    };
                     app.Key("FormMain_KeyDown", Keys.Control | Keys.F);
                     Assert.True(app.Get<Panel>("findpanel").Visible);
 
                     box.Text = "zzz";
-                    app.Key("findtextBox_KeyUp", Keys.Z);
+                    press(Keys.Z, new[] { Keys.Z });
                     Assert.Equal(Color.Red, box.BackColor);
                     box.Text = "alp";
-                    app.Key("findtextBox_KeyUp", Keys.P);
+                    press(Keys.P, new[] { Keys.P });
                     Assert.Equal(SystemColors.Window, box.BackColor);
                     Assert.Equal(0, app.Grid.CurrentRow.Index);
 
                     app.Get<Button>("nextbutton").PerformClick();
                     Assert.Equal(2, app.Grid.CurrentRow.Index);
-                    app.Key("findtextBox_KeyDown", Keys.Control | Keys.Enter);
+                    // Ctrl let go before Enter: the releases search no further.
+                    press(Keys.Control | Keys.Enter, new[] { Keys.ControlKey, Keys.Enter });
                     Assert.Equal(0, app.Grid.CurrentRow.Index);
+                    app.Key("findtextBox_KeyDown", Keys.Escape);
+                    app.Key("FormMain_KeyDown", Keys.Control | Keys.F);
+                    foreach (Keys up in new[] { Keys.F, Keys.ControlKey }) app.Key("findtextBox_KeyUp", up);
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
+                    press(Keys.Enter, new[] { Keys.Enter });
+                    Assert.Equal(2, app.Grid.CurrentRow.Index);
 
                     app.Get<CheckBox>("matchcasecheckBox").Checked = true;
                     box.Text = "Alp";
-                    app.Key("findtextBox_KeyUp", Keys.P);
+                    press(Keys.P, new[] { Keys.P });
                     Assert.Equal(2, app.Grid.CurrentRow.Index);
 
                     box.Text = "";
@@ -313,9 +327,19 @@ namespace Terminal.Tests
                     app.Call("dataGridView1_MouseDoubleClick", app.Grid, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                     Assert.Equal("second row, all of it", shown);
 
-                    app.Grid.CurrentCell = app.Grid.Rows[2].Cells[2];
-                    app.Answer(read);
-                    app.Call("dataGridView1_KeyPress", app.Grid, new KeyPressEventArgs('\r'));
+                    // Enter as the window gets it: the form's key preview, the grid moving on, the key press.
+                    Action<int> enter = row =>
+                    {
+                        app.Grid.CurrentCell = app.Grid.Rows[row].Cells[2];
+                        app.Answer(read);
+                        app.Key("FormMain_KeyDown", Keys.Enter);
+                        App.Call(app.Grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Enter));
+                        app.Call("dataGridView1_KeyPress", app.Grid, new KeyPressEventArgs('\r'));
+                    };
+                    enter(1);
+                    Assert.Equal("second row, all of it", shown);
+                    Assert.Equal(1, app.Grid.CurrentRow.Index);
+                    enter(2);
                     Assert.Equal("third", shown);
                     Assert.Empty(app.Boxes);
                 }
