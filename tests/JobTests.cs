@@ -388,17 +388,21 @@ namespace Terminal.Tests
                         GUI.FormSerialPortSettings d = (GUI.FormSerialPortSettings)f;
                         shown = new[] { d.bitpersecondcomboBox.Text, d.databitscomboBox.Text, d.paritycomboBox.Text, d.stopbitscomboBox.Text };
                         d.bitpersecondcomboBox.Text = "19200";
+                        d.databitscomboBox.Text = "7";
+                        d.paritycomboBox.Text = "Even";
                         d.stopbitscomboBox.Text = "2";
                         App.Call(d, "pictureBoxDTR_Click", d, EventArgs.Empty);
                         App.Call(d, "cancelbutton_Click", d, EventArgs.Empty);
                     });
                     app.Click("comportsettingsToolStripMenuItem");
                     Assert.Equal(new[] { "9600", "8", "None", "1" }, shown);
-                    Assert.Equal(App.Device + ", 19200, 8, None, 2", app.Get<ToolStripStatusLabel>("toolStripStatusLabelcomsettings").Text);
+                    Assert.Equal(App.Device + ", 19200, 7, Even, 2", app.Get<ToolStripStatusLabel>("toolStripStatusLabelcomsettings").Text);
                     SerialPort port = app.Get<jSerialPort>("jsp")._port;
-                    Assert.Equal(19200, port.BaudRate);
-                    Assert.Equal(StopBits.Two, port.StopBits);
+                    Assert.Equal(new object[] { 19200, 7, Parity.Even, StopBits.Two }, new object[] { port.BaudRate, port.DataBits, port.Parity, port.StopBits });
                     Assert.False(port.DtrEnable);
+                    app.Send("AT");
+                    app.Pump(() => app.Rows().Count == 2);
+                    Assert.Equal(new[] { "AT", "AT" }, app.Rows());
 
                     app.Answer(f =>
                     {
@@ -408,7 +412,7 @@ namespace Terminal.Tests
                     app.Click("comportsettingsToolStripMenuItem");
                     Assert.Equal(App.Device + ", 9600, 8, None, 1", app.Get<ToolStripStatusLabel>("toolStripStatusLabelcomsettings").Text);
                     Assert.True(Program.PortInf.var_DTR && Program.PortInf.var_RTS);
-                    Assert.Equal(StopBits.One, port.StopBits);
+                    Assert.Equal(new object[] { 8, Parity.None, StopBits.One }, new object[] { port.DataBits, port.Parity, port.StopBits });
                     Assert.Empty(app.Boxes);
                 }
             });
