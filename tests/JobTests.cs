@@ -22,6 +22,15 @@ namespace Terminal.Tests
             foreach (string row in rows) app.Call("StrToLogView", row);
         }
 
+        static void AddCommands(App app, params string[] commands)
+        {
+            foreach (string c in commands)
+            {
+                app.AnswerCommand(c);
+                app.Click("newtoolStripButton");
+            }
+        }
+
         /// <summary>
         /// Each shown strip lies inside its panel and over no other shown strip; the main menu is
         /// the top row and the COM port and Log toolbars the second, where FormMain_Shown puts them.
@@ -98,11 +107,7 @@ namespace Terminal.Tests
                 using (App app = new App())
                 {
                     ToolStrip strip = app.Form.commandstoolStrip;
-                    foreach (string c in new[] { "A", "B", "AT+CSQ;+CREG?;+COPS?" })
-                    {
-                        app.AnswerCommand(c);
-                        app.Click("newtoolStripButton");
-                    }
+                    AddCommands(app, "A", "B", "AT+CSQ;+CREG?;+COPS?");
                     Func<ToolStripItemPlacement[]> placements = () => strip.Items.Cast<ToolStripItem>().Select(i => i.Placement).Distinct().ToArray();
                     Assert.Equal(new[] { ToolStripItemPlacement.Main }, placements());
                     app.Open();
@@ -152,11 +157,7 @@ namespace Terminal.Tests
                 using (App app = new App())
                 {
                     ToolStrip strip = app.Form.commandstoolStrip;
-                    foreach (string c in new[] { "cmdA", "cmdB", "cmdC" })
-                    {
-                        app.AnswerCommand(c);
-                        app.Click("newtoolStripButton");
-                    }
+                    AddCommands(app, "cmdA", "cmdB", "cmdC");
                     app.Open();
                     app.Form.OnMouseUp(strip.Items[2], null);
                     app.Click("deleteCommandToolStripMenuItem");
