@@ -22,6 +22,11 @@ namespace Terminal.Tests
             foreach (string row in rows) app.Call("StrToLogView", row);
         }
 
+        static void AssertCommandsOnTheStrip(App app)
+        {
+            Assert.All(app.Form.commandstoolStrip.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
+        }
+
         static void AddCommands(App app, params string[] commands)
         {
             foreach (string c in commands)
@@ -108,12 +113,11 @@ namespace Terminal.Tests
                 {
                     ToolStrip strip = app.Form.commandstoolStrip;
                     AddCommands(app, "A", "B", "AT+CSQ;+CREG?;+COPS?");
-                    Func<ToolStripItemPlacement[]> placements = () => strip.Items.Cast<ToolStripItem>().Select(i => i.Placement).Distinct().ToArray();
-                    Assert.Equal(new[] { ToolStripItemPlacement.Main }, placements());
+                    AssertCommandsOnTheStrip(app);
                     app.Open();
                     app.Click("opentoolStripButton1");
                     app.Click("opentoolStripButton1");
-                    Assert.Equal(new[] { ToolStripItemPlacement.Main }, placements());
+                    AssertCommandsOnTheStrip(app);
                     AssertStripsOnScreen(app);
                     Assert.True(app.Get<Button>("sendbutton").Right <= app.Get<Panel>("panelBottom").Width);
                     Action<int> pick = i => app.Form.OnMouseUp(strip.Items[i], null);
@@ -189,7 +193,7 @@ namespace Terminal.Tests
                 using (App app = new App(fresh: false))
                 {
                     Assert.Equal(new[] { "A", "B" }, Commands(app));
-                    Assert.All(app.Form.commandstoolStrip.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
+                    AssertCommandsOnTheStrip(app);
                     app.Form.commandstoolStrip.Items.RemoveAt(3);
                     app.Form.Close();
                 }
