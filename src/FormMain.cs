@@ -1006,12 +1006,12 @@ namespace Terminal
 
         /// <summary>
         /// Searches forward on every key release but those of a key pressed with Ctrl (Ctrl+Enter,
-        /// Ctrl+F), whichever is released first, and turns the box red when nothing matches. An
-        /// empty box gets its normal colour back.
+        /// Ctrl+F), whichever is released first, and that of Shift, so a capital searches once, and
+        /// turns the box red when nothing matches. An empty box gets its normal colour back.
         /// </summary>
         private void findtextBox_KeyUp(object sender, KeyEventArgs e)
         {
-            if (!string.IsNullOrEmpty(findtextBox.Text) && !key_down_with_ctrl)
+            if (!string.IsNullOrEmpty(findtextBox.Text) && !key_down_with_ctrl && e.KeyCode != Keys.ShiftKey)
             {
                 if (FindTextinLogView(findtextBox.Text, "Next"))
                 {

@@ -255,6 +255,11 @@ namespace Terminal.Tests
                     box.Text = "zzz";
                     press(Keys.Z, new[] { Keys.Z });
                     Assert.Equal(Color.Red, box.BackColor);
+                    // A capital, Shift let go last: its release searches no further.
+                    box.Text = "B";
+                    press(Keys.Shift | Keys.B, new[] { Keys.B, Keys.ShiftKey });
+                    Assert.Equal(SystemColors.Window, box.BackColor);
+                    Assert.Equal(1, app.Grid.CurrentRow.Index);
                     box.Text = "alp";
                     press(Keys.P, new[] { Keys.P });
                     Assert.Equal(SystemColors.Window, box.BackColor);
