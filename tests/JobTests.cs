@@ -414,6 +414,18 @@ namespace Terminal.Tests
                     app.Pump(() => app.Rows().Count == 2);
                     Assert.Equal(new[] { "AT", "AT" }, app.Rows());
 
+                    // The rate box emptied, then 0 typed: each key press saves, and the rate stays.
+                    app.Answer(f =>
+                    {
+                        GUI.FormSerialPortSettings d = (GUI.FormSerialPortSettings)f;
+                        d.bitpersecondcomboBox.Text = "";
+                        App.Call(d, "FormSerialPort_KeyPress", d, new KeyPressEventArgs('0'));
+                        d.bitpersecondcomboBox.Text = "0";
+                        App.Call(d, "cancelbutton_Click", d, EventArgs.Empty);
+                    });
+                    app.Click("comportsettingsToolStripMenuItem");
+                    Assert.Equal(19200, port.BaudRate);
+
                     app.Answer(f =>
                     {
                         App.Call(f, "defaultslinkLabel_LinkClicked", f, null);

@@ -215,9 +215,13 @@ namespace Terminal.GUI
 
         private void ApplySettings()
         {
-            // Only this box is editable, so its text is whatever the user typed and must parse as
-            // an Int32.
-            Program.PortInf.BitsPerSecond = Convert.ToInt32(bitpersecondcomboBox.Text);
+            // Only this box is editable, so its text is whatever the user typed. Text that is not a
+            // rate above zero (an emptied box, a letter) leaves the stored value unchanged.
+            int bitsPerSecond;
+            if (int.TryParse(bitpersecondcomboBox.Text, out bitsPerSecond) && bitsPerSecond > 0)
+            {
+                Program.PortInf.BitsPerSecond = bitsPerSecond;
+            }
 
             Program.PortInf.DataBits = Convert.ToInt32(databitscomboBox.Text);
 
