@@ -891,6 +891,12 @@ namespace Terminal
             if (!string.IsNullOrEmpty(find_text))
             {
                 int i;
+                // Rows cleared or trimmed since the last match can leave its row past the end; the
+                // search then starts again from one end.
+                if (current_find_line >= dataGridView1.Rows.Count)
+                {
+                    current_find_line = -1;
+                }
                 switch (find_to)
                 {
                     case "Next":

@@ -318,6 +318,13 @@ namespace Terminal.Tests
                     app.Get<CheckBox>("matchcasecheckBox").Checked = false;
                     app.Get<Button>("nextbutton").PerformClick();
                     Assert.Equal(0, app.Grid.CurrentRow.Index);
+
+                    // A match on the last row, then the log cleared: Previous starts at its new end.
+                    app.Get<Button>("nextbutton").PerformClick();
+                    app.Click("toolStripButton1");
+                    AddRows(app, "x3");
+                    app.Get<Button>("previousbutton").PerformClick();
+                    Assert.Equal(0, app.Grid.CurrentRow.Index);
                 }
             });
         }
