@@ -680,6 +680,7 @@ namespace Terminal
             {
                 commandstoolStrip.Items[i].Dispose();
             }
+            curr_toolstripbutton = null;
         }
 
         private void FormMain_Shown(object sender, EventArgs e)
@@ -1310,6 +1311,8 @@ namespace Terminal
         {
             if ( curr_toolstripbutton.Enabled )
                 commandstoolStrip.Items.Remove(curr_toolstripbutton);
+            // Forgotten with its button, so the context menu acts on no command that is gone.
+            curr_toolstripbutton = null;
         }
 
         private void commandscontextMenuStrip_Opening(object sender, CancelEventArgs e)

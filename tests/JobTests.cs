@@ -140,14 +140,19 @@ namespace Terminal.Tests
                     Assert.False(app.Get<ToolStripMenuItem>("moveDownToolStripMenuItem").Enabled);
                     app.Click("deleteCommandToolStripMenuItem");
                     Assert.Equal(new[] { "A", "B2" }, Commands(app));
+                    // The menu opened again acts on no deleted command.
+                    app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
+                    Assert.False(app.Get<ToolStripMenuItem>("deleteCommandToolStripMenuItem").Enabled);
 
                     app.Call("commandstoolStrip_ItemClicked", strip, new ToolStripItemClickedEventArgs(strip.Items[2]));
                     app.Pump(() => app.Rows().Count == 2);
                     Assert.Equal(new[] { "A", "A" }, app.Rows());
 
+                    pick(2);
                     app.Click("deleteToolStripMenuItem");
                     Assert.Empty(Commands(app));
                     Assert.Equal(2, strip.Items.Count);
+                    app.Call("commandscontextMenuStrip_Opening", null, new CancelEventArgs());
                     Assert.Empty(app.Boxes);
                 }
             });
