@@ -123,6 +123,9 @@ namespace Terminal
 				FormMain.Instance.timeStampToolStripMenuItem.Checked = cfg.getBool("root/Settings/LogView/Columns/TimeStamp", true);
 				FormMain.Instance.textToolStripMenuItem.Checked = cfg.getBool("root/Settings/LogView/Columns/Text", true);
 
+				Terminal.Program.PortInf.Name = cfg.getString("root/Settings/Port/Name", "");
+				// Selects the saved port when it is listed; otherwise the last port stays selected.
+				FormMain.Instance.portstoolStripComboBox.Text = Terminal.Program.PortInf.Name;
 				Terminal.Program.PortInf.BitsPerSecond = cfg.getInt("root/Settings/Port/BitsPerSecond", 9600);
 				Terminal.Program.PortInf.DataBits = cfg.getInt("root/Settings/Port/DataBits", 8);
 

@@ -59,6 +59,8 @@ namespace Terminal.Tests
             {
                 using (App app = new App())
                 {
+                    app.Open();
+                    app.Click("opentoolStripButton1");
                     app.Form.Size = new Size(700, 520);
                     app.Click("logToolStripMenuItem");
                     app.Click("statusbarToolStripMenuItem");
@@ -84,9 +86,11 @@ namespace Terminal.Tests
                 Program.PortInf.Parity = Parity.None;
                 Program.PortInf.StopBits = StopBits.One;
                 Program.PortInf.var_DTR = true;
+                Program.PortInf.Name = "";
                 using (App app = new App(fresh: false))
                 {
                     Assert.Equal(new Size(700, 520), app.Form.Size);
+                    Assert.Equal(App.Device, app.Get<ToolStripComboBox>("portstoolStripComboBox").Text);
                     Assert.False(app.Get<ToolStrip>("logtoolStrip").Visible);
                     Assert.True(app.Get<ToolStrip>("comporttoolStrip").Visible);
                     Assert.False(app.Get<StatusStrip>("statusBarStrip").Visible);
