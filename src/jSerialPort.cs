@@ -39,6 +39,8 @@ namespace Terminal
             _call = c;
             _port = prt;
             _port.DataReceived += new SerialDataReceivedEventHandler(DataReceived);
+            // With no port number given, the port opened is the one the SerialPort names.
+            PortNumber = prt.PortName;
             if (_boudrate == 0) _boudrate = DefaultBoudrate;
             OpenPort();
         }

@@ -51,6 +51,11 @@ namespace Terminal.Tests
                     Assert.False(commands.Items[2].Enabled);
                     Assert.False(app.Get<Button>("sendbutton").Enabled);
                     Assert.Empty(app.Boxes);
+
+                    // Made with a SerialPort alone, it opens the port that SerialPort names.
+                    jSerialPort named = new jSerialPort(new System.IO.Ports.SerialPort(App.Device), null);
+                    Assert.True(named._port.IsOpen);
+                    named.ClosePort();
                 }
             });
         }
