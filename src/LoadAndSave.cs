@@ -42,10 +42,13 @@ namespace Terminal
 				// bounds are kept for the next start.
 				if (FormMain.Instance.WindowState != FormWindowState.Maximized)
 				{
-					cfg.setValue("root/Settings/Window/Top", FormMain.Instance.Top.ToString());
-					cfg.setValue("root/Settings/Window/Left", FormMain.Instance.Left.ToString());
-					cfg.setValue("root/Settings/Window/Width", FormMain.Instance.Width.ToString());
-					cfg.setValue("root/Settings/Window/Height", FormMain.Instance.Height.ToString());
+					// A minimized window (in the tray, say) reports its minimized place and size;
+					// RestoreBounds keeps the normal ones.
+					Rectangle bounds = (FormMain.Instance.WindowState == FormWindowState.Minimized) ? FormMain.Instance.RestoreBounds : FormMain.Instance.Bounds;
+					cfg.setValue("root/Settings/Window/Top", bounds.Top.ToString());
+					cfg.setValue("root/Settings/Window/Left", bounds.Left.ToString());
+					cfg.setValue("root/Settings/Window/Width", bounds.Width.ToString());
+					cfg.setValue("root/Settings/Window/Height", bounds.Height.ToString());
 					cfg.setValue("root/Settings/Window/Maximized", "False");
 				}
 				else// maximized
