@@ -55,7 +55,7 @@ namespace Terminal
           throw new Exception("File not found: " + fileName);
       }
 
-      // Kept even when loading fails, so save() still writes to this path.
+      // Forgotten again when loading fails, so save() does not write over a file it could not read.
       currentXmlFileName = fileName;
 
       try
@@ -68,6 +68,7 @@ namespace Terminal
       catch (Exception ex)
       {
         MessageBox.Show(ex.ToString());
+        currentXmlFileName = null;
       }
     }
 
