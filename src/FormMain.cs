@@ -189,9 +189,10 @@ namespace Terminal
             // Cells are added in column order: image, time, text. ShowDetailsWindow and the file
             // logger depend on the text being at index 2.
             new_row.Cells.Add(image);
-            // Current date/time in the current culture, then a comma and the milliseconds, for
-            // example "...12:30:05,347".
-            time.Value = DateTime.Now + "," + DateTime.Now.Millisecond;
+            // Current date/time in the current culture, then a comma and the milliseconds of the
+            // same reading in three digits, for example "...12:30:05,047".
+            DateTime now = DateTime.Now;
+            time.Value = now + "," + now.Millisecond.ToString("000");
             time.Style.ForeColor = Color.Green;
             new_row.Cells.Add(time);
 
@@ -259,7 +260,8 @@ namespace Terminal
             new_row.Height = dataGridView1.RowTemplate.Height;
             new_row.DefaultCellStyle.ForeColor = col;
             new_row.Cells.Add(image);
-            time.Value = DateTime.Now + "," + DateTime.Now.Millisecond;
+            DateTime now = DateTime.Now;
+            time.Value = now + "," + now.Millisecond.ToString("000");
             time.Style.ForeColor = Color.Green;
             new_row.Cells.Add(time);
 
