@@ -23,7 +23,7 @@ namespace Terminal.GUI
         
         private void FormOptions_KeyPress(object sender, KeyPressEventArgs e)
         {            
-            if (e.KeyChar == (char)(int)Keys.Escape)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

@@ -95,8 +95,7 @@ namespace Terminal.GUI
             {
                 Close();
             }
-            // 27 is Escape; '\r' above is Enter.
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 Close();
             }
