@@ -188,8 +188,7 @@ namespace Terminal
       {
         for (int i = 0; i < searchPath.Length; ++i)
         {
-          string v = string.Concat(searchPath.GetValue(i), entry);
-          string result = findEntry(v);
+          string result = findEntry(searchPath[i] + entry);
 
           if (result != null)
             return result;
@@ -217,8 +216,7 @@ namespace Terminal
           System.Xml.XmlElement elementLast = ((XmlElement)node.SelectSingleNode(lastAtrib));
           if (elementLast != null)
           {
-            string ret_val = elementLast.GetAttribute("value");
-            return ret_val;
+            return elementLast.GetAttribute("value");
           }
         }
       }

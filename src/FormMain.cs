@@ -1217,16 +1217,11 @@ namespace Terminal
         /// </summary>
         private string EncodingStr(string str)
         {
-            int a = 0;
             string strtmp = "";
-
-            System.Text.Encoding enc = System.Text.Encoding.Default;
 
             for (int i = 0; i < str.Length; i++)
             {
-                a = str[i];
-
-                byte[] btr = new byte[] { (byte)a };
+                byte[] btr = new byte[] { (byte)str[i] };
 
                 string strconverted = System.Text.Encoding.GetEncoding(1252).GetString(btr);
 
@@ -1372,8 +1367,7 @@ namespace Terminal
 
             if (e.KeyValue == (int)Keys.F6)
             {
-                EventArgs args = new EventArgs();
-                opentoolStripButton1_Click(sender, args);
+                opentoolStripButton1_Click(sender, new EventArgs());
             }
         }
 
