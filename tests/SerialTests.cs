@@ -7,7 +7,10 @@ using Xunit;
 
 namespace Terminal.Tests
 {
-    /// <summary>Jobs 3-7, 14, 17 and 19, on the device, modem-line, user32 and updater stand-ins.</summary>
+    /// <summary>
+    /// The port, the command box, the status bar lamps, the tray and Update, on the device,
+    /// modem-line, user32 and updater stand-ins.
+    /// </summary>
     public class SerialTests
     {
         [Fact]

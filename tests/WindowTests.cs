@@ -9,8 +9,11 @@ using Xunit;
 
 namespace Terminal.Tests
 {
-    /// <summary>Jobs 1, 2, 8-13, 15, 16, 18 and 21, through FormMain and the forms it creates.</summary>
-    public class JobTests
+    /// <summary>
+    /// Settings, command buttons, the log view, find, logging, toolbars and the dialogs, through
+    /// FormMain and the forms it creates.
+    /// </summary>
+    public class WindowTests
     {
         static string[] Commands(App app)
         {
